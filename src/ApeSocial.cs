@@ -52,10 +52,10 @@ namespace com.torvinex.social
         {
             Type concreteSocialType = GetConcreteSocialType();
             // When no concrete type is found, platform keeps its previous value, which may still
-            // be null, and SetHandler below would then dereference null.
+            // be null, and then null is returned without setting the handler.
             if (concreteSocialType != null)
                 platform = (IApeSocial)Activator.CreateInstance(concreteSocialType);
-            if (handler != null)
+            if (handler != null && platform != null)
                 platform.SetHandler(handler);
             return platform;
         }
@@ -67,11 +67,20 @@ namespace com.torvinex.social
             // found, so when several are loaded the choice depends on that order.
             foreach (System.Reflection.Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
             {
-                // GetTypes can throw ReflectionTypeLoadException when an assembly has types that
-                // fail to load, and that would end the whole scan.
-                foreach (Type type in assembly.GetTypes())
+                // GetTypes throws ReflectionTypeLoadException when an assembly has types that
+                // fail to load; the types that did load are still scanned.
+                Type[] types;
+                try
                 {
-                    if (!type.IsAbstract && !type.IsInterface && targetType.IsAssignableFrom(type))
+                    types = assembly.GetTypes();
+                }
+                catch (System.Reflection.ReflectionTypeLoadException e)
+                {
+                    types = e.Types;
+                }
+                foreach (Type type in types)
+                {
+                    if (type != null && !type.IsAbstract && !type.IsInterface && targetType.IsAssignableFrom(type))
                         return type;
                 }
             }
