@@ -42,7 +42,7 @@ namespace com.torvinex.social
             // The new instance replaces any existing platform without checking, so the previous
             // one is simply dropped.
             T value = new T();
-            platform = (IApeSocial)value;
+            platform = value;
             if (handler != null)
                 value.SetHandler(handler);
             return value;
