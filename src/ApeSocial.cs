@@ -96,7 +96,6 @@ namespace com.torvinex.social
         /// <summary>
         /// IPrefsStorage used for persistance.
         /// </summary>
-        /// <returns>The storage, or null.</returns>
         private com.torvinex.prefs.IPrefsStorage prefsStorage;
 
         /// <summary>
